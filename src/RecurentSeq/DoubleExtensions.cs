@@ -72,18 +72,18 @@ namespace RecurentSeq
 
             // Fractional part moved into [0,1): -2.3 gives 0.7, and pochhammer_n gives the integer
             // offset.
-            double floor_value = value % 1;
-            if(floor_value < 0)
-                floor_value ++;
-            int pochhammer_n = (int)(value - floor_value);
-            // Stirling's series is run at frac + 8, where it is accurate, then shifted back by a
+            double fraction = value % 1;
+            if(fraction < 0)
+                fraction ++;
+            int pochhammer_n = (int)(value - fraction);
+            // Stirling's series is run at fraction + 8, where it is accurate, then shifted back by a
             // Pochhammer with pochhammer_n - 8, which divides when negative.
-            value = floor_value + 8;
+            value = fraction + 8;
 
-            return (floor_value.Equals(0) || floor_value.Equals(1)) ?
-                           Pochhammer(floor_value + 1, pochhammer_n - 1) :
-                       floor_value.Equals(0.5) ?
-                                           0.886226925452758 * Pochhammer(floor_value + 1, pochhammer_n - 1) :
+            return (fraction.Equals(0) || fraction.Equals(1)) ?
+                           Pochhammer(fraction + 1, pochhammer_n - 1) :
+                       fraction.Equals(0.5) ?
+                                           0.886226925452758 * Pochhammer(fraction + 1, pochhammer_n - 1) :
 
                                Math.Exp(0.5 * Math.Log(2 * Math.PI) +
                                (value - 0.5) * Math.Log(value) -
