@@ -83,7 +83,7 @@ namespace RecurentSeq
             return (fraction.Equals(0) || fraction.Equals(1)) ?
                            Pochhammer(fraction + 1, pochhammer_n - 1) :
                        fraction.Equals(0.5) ?
-                                           0.886226925452758 * Pochhammer(fraction + 1, pochhammer_n - 1) :
+                                           SqrtPi / 2 * Pochhammer(fraction + 1, pochhammer_n - 1) :
 
                                Math.Exp(0.5 * Math.Log(2 * Math.PI) +
                                (value - 0.5) * Math.Log(value) -
