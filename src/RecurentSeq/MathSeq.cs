@@ -42,7 +42,7 @@ namespace RecurentSeq
             // With n = 0 the loop does not run, A = 1/b and B = 0, so the result is (x2 - a*x1)/b,
             // the term one step before x1.
             double A = ((n > 0) ? 0.0 : (1.0 / b));
-            double B = ((n > 0) ? (((a.Pow(1L - n)) * b.Pow(n - 1L) * (2.0 - n).Pochhammer((double)(n - 1))) / (n - 1).Factorial()) : 0.0);
+            double B = ((n > 0) ? (((a.Pow(1L - n)) * b.Pow(n - 1L) * (2.0 - n).Pochhammer(n - 1)) / (n - 1).Factorial()) : 0.0);
 
             // k is advanced inside the body by the paired ++k and --k, so each pass increases k by
             // exactly one.
